@@ -8,15 +8,21 @@ using 第三代915发卡器V2.Language;
 using 第三代915发卡器V2.Properties;
 
 /// <summary>
-/// Each test starts with no language files. MulitLanguages loads once per AppDomain, so each
-/// start of the window runs in a new one, as a new start of the program would.
+/// Each test starts and ends with no language files, so the other tests' windows are English.
+/// MulitLanguages loads once per AppDomain, so each start of the window runs in a new one, as a
+/// new start of the program would.
 /// </summary>
-public class LanguageTests
+public class LanguageTests : IDisposable
 {
     private static readonly string Base = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
     private static readonly string LanguagePath = Base + "Languages/";
 
     public LanguageTests()
+    {
+        Dispose();
+    }
+
+    public void Dispose()
     {
         if (Directory.Exists(LanguagePath))
         {
