@@ -700,8 +700,9 @@ namespace 第三代915发卡器V2.FormUI
                             }
                             total += lenTemp;
                             // Transfer fills 5% to 95% of the bar. After 480 of 960 bytes, 5 +
-                            // 480*90/960 = 50.
-                            start = (int)(5 + (long)total * 90 / mHexorBinFileInformation.uCodeFileSize);
+                            // 480*90/960 = 50. The last chunk is always 48 bytes long, so only the
+                            // image's own bytes are counted.
+                            start = (int)(5 + Math.Min(total, mHexorBinFileInformation.uCodeFileSize) * 90 / mHexorBinFileInformation.uCodeFileSize);
                             UpdateProgressBar(start);
                             lock (mLockObject)
                             {
@@ -840,7 +841,11 @@ namespace 第三代915发卡器V2.FormUI
 
         private void UpgradeForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            
+            lock (mLockObject)
+            {
+                mIsClosing = true;
+                mStopScan = false;
+            }
         }
     }
 }
