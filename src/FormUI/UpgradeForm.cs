@@ -67,12 +67,11 @@ namespace 第三代915发卡器V2.FormUI
         {
             mHexorBinFileInformation.fileName = System.IO.Path.GetFullPath((string)filePath);
             mHexorBinFileInformation.filePath = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
-            // Extension without its dot. The comparison is case sensitive, so anything other than
-            // lowercase "hex" is loaded as a raw binary.
+            // Extension without its dot, compared without case, so "HEX" loads as hex too.
             var fileAttribute = System.IO.Path.GetExtension((string)filePath).Substring(1, System.IO.Path.GetExtension((string)filePath).Length - 1);
-            if (fileAttribute.Equals("hex"))
+            if (fileAttribute.Equals("hex", StringComparison.OrdinalIgnoreCase))
             {
-                if (ParseHexFiletoBin((string)filePath))
+                if (!ParseHexFiletoBin((string)filePath))
                 {
                     MessageBox.Show(MulitLanguages.MESSAGE_OPEN_FILE_FAILED);
                     return;
@@ -199,9 +198,8 @@ namespace 第三代915发卡器V2.FormUI
             }
             else
             {
-                // Shows whole KB, then the leftover bytes after the dot, not a decimal fraction.
-                // 1536 bytes displays as "1.512 K byte".
-                mTextFileSize.Text = "" + mHexorBinFileInformation.uCodeFileSize / 1024 + "." + mHexorBinFileInformation.uCodeFileSize % 1024 + " K byte";
+                // The size in K bytes as a decimal: 1536 bytes displays as "1.5 K byte".
+                mTextFileSize.Text = (mHexorBinFileInformation.uCodeFileSize / 1024.0).ToString("0.###") + " K byte";
                 mTextFileName.Text = mHexorBinFileInformation.fileName;
             }
         }
@@ -356,10 +354,14 @@ namespace 第三代915发卡器V2.FormUI
             mHexorBinFileInformation.uCodeFileType = 1;
             mHexorBinFileInformation.uCodeFileStartAddr = start;
             // Span from the lowest address to the end of the highest record. Records at 0x0000 and
-            // 0x0FF0 of 16 bytes each give 0x1000 bytes. Gaps between records keep whatever the
-            // buffer already held.
+            // 0x0FF0 of 16 bytes each give 0x1000 bytes. Gaps between records read 0xFF, the
+            // erased-flash value.
             mHexorBinFileInformation.uCodeFileSize = (end - start + lineSize);
             mHexorBinFileInformation.cFileBuffer = mBinFileData;
+            for (count = 0; count < mHexorBinFileInformation.uCodeFileSize && count < MAX_BIN_FILE_SIZE; count++)
+            {
+                mBinFileData[count] = 0xFF;
+            }
             //重新解析
             byte checkSum = 0, cCheck = 0, c = 0;
             UInt32 i = 0;
@@ -436,7 +438,7 @@ namespace 第三代915发卡器V2.FormUI
                     case 1:
                         endFile = true;
                         streamReader.Close();
-                        return false;
+                        return true;
                     case 2:
                         addrFlag = 2;
                         exhead = HexStringtoDec(charData, 9, 4);
