@@ -56,10 +56,12 @@ public class OpenFileTests : IDisposable
         return Text("mRichTextBin").Substring(shown).Replace("\r", "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
     }
 
-    [Fact]
-    public void BinShowsPathSizeAndDump()
+    [Theory]
+    [InlineData("fw.bin")]
+    [InlineData("fw")]
+    public void BinShowsPathSizeAndDump(string name)
     {
-        string path = Write("fw.bin", "0123456789:;<=>?@ABC");
+        string path = Write(name, "0123456789:;<=>?@ABC");
 
         string[] rows = OpenAndDump(path);
 
@@ -98,6 +100,7 @@ public class OpenFileTests : IDisposable
     {
         string path = name == "too-big.bin" ? Write(name, new byte[0x1FC000 + 1])
             : Write(name, name == "bad-checksum.hex" ? HexImage.Replace("C4", "C5") : HexImage.Replace(":00000001FF\n", ""));
+        FormDriver.Open(mForm, Write("before.bin", "0123456789"));
 
         FormDriver.Open(mForm, path);
         Assert.Contains("Open file failed!", mBoxes.Texts);

@@ -67,8 +67,11 @@ namespace 第三代915发卡器V2.FormUI
         {
             mHexorBinFileInformation.fileName = System.IO.Path.GetFullPath((string)filePath);
             mHexorBinFileInformation.filePath = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
-            // Extension without its dot, compared without case, so "HEX" loads as hex too.
-            var fileAttribute = System.IO.Path.GetExtension((string)filePath).Substring(1, System.IO.Path.GetExtension((string)filePath).Length - 1);
+            // Cleared first, so a refused file leaves no file marked open.
+            mIsOpenFile = false;
+            // Extension without its dot, compared without case, so "HEX" loads as hex too. A file
+            // without one loads as a raw binary.
+            var fileAttribute = System.IO.Path.GetExtension((string)filePath).TrimStart('.');
             if (fileAttribute.Equals("hex", StringComparison.OrdinalIgnoreCase))
             {
                 if (!ParseHexFiletoBin((string)filePath))
@@ -349,6 +352,8 @@ namespace 第三代915发卡器V2.FormUI
             // A file without an end record is rejected.
             if (!endFile)
             {
+                streamReader.Close();
+                fileStream.Close();
                 return false;
             }
             mHexorBinFileInformation.uCodeFileType = 1;
@@ -372,6 +377,7 @@ namespace 第三代915发卡器V2.FormUI
             addrFlag = 0;
             exhead = 0;
             streamReader.BaseStream.Seek(0, SeekOrigin.Begin);
+            streamReader.DiscardBufferedData();
             while (!endFile)
             {
                 readLine = streamReader.ReadLine();
@@ -678,7 +684,7 @@ namespace 第三代915发卡器V2.FormUI
                             }
                             else
                             {
-                                lenTemp = maxLen;
+                                lenTemp = len;
                                 len = 0;
                             }
                             if (ret != 0)
@@ -702,9 +708,8 @@ namespace 第三代915发卡器V2.FormUI
                             }
                             total += lenTemp;
                             // Transfer fills 5% to 95% of the bar. After 480 of 960 bytes, 5 +
-                            // 480*90/960 = 50. The last chunk is always 48 bytes long, so only the
-                            // image's own bytes are counted.
-                            start = (int)(5 + Math.Min(total, mHexorBinFileInformation.uCodeFileSize) * 90 / mHexorBinFileInformation.uCodeFileSize);
+                            // 480*90/960 = 50.
+                            start = (int)(5 + (long)total * 90 / mHexorBinFileInformation.uCodeFileSize);
                             UpdateProgressBar(start);
                             lock (mLockObject)
                             {
