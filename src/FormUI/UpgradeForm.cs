@@ -54,9 +54,9 @@ namespace 第三代915发卡器V2.FormUI
 
             public byte[] cFileBuffer;
 
-            public String fileName;
-
             public String filePath;
+
+            public String fileName;
         }
 
         /// <summary>
@@ -65,8 +65,8 @@ namespace 第三代915发卡器V2.FormUI
         /// </summary>
         private void OpenBinorHexFile(object filePath)
         {
-            mHexorBinFileInformation.fileName = System.IO.Path.GetFullPath((string)filePath);
-            mHexorBinFileInformation.filePath = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
+            mHexorBinFileInformation.filePath = System.IO.Path.GetFullPath((string)filePath);
+            mHexorBinFileInformation.fileName = System.IO.Path.GetFileNameWithoutExtension((string)filePath);
             // Cleared first, so a refused file leaves no file marked open.
             mIsOpenFile = false;
             // Extension without its dot, compared without case, so "HEX" loads as hex too. A file
@@ -203,7 +203,7 @@ namespace 第三代915发卡器V2.FormUI
             {
                 // The size in K bytes as a decimal: 1536 bytes displays as "1.5 K byte".
                 mTextFileSize.Text = (mHexorBinFileInformation.uCodeFileSize / 1024.0).ToString("0.###") + " K byte";
-                mTextFileName.Text = mHexorBinFileInformation.fileName;
+                mTextFileName.Text = mHexorBinFileInformation.filePath;
             }
         }
 
