@@ -89,7 +89,7 @@ public class UpgradeTests : IDisposable
         Assert.Empty(mBoxes.Texts);
         // The test host swallows a worker thread's exception, so what the worker reads at its next
         // step is checked: stop, and keep off the closed window.
-        Assert.False(Flag("mStopScan"));
+        Assert.False(Flag("mIsUpgrading"));
         Assert.True(Flag("mIsClosing"));
     }
 

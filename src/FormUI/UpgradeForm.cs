@@ -21,7 +21,7 @@ namespace 第三代915发卡器V2.FormUI
         /// </summary>
         private static uint MAX_BIN_FILE_SIZE = 0x1FC000;
         private object mLockObject = new object();
-        private bool mStopScan;
+        private bool mIsUpgrading;
         private bool mIsOpenFile;
         private bool mIsClosing;
         /// <summary>
@@ -553,14 +553,14 @@ namespace 第三代915发卡器V2.FormUI
         }
 
         /// <summary>
-        /// mStopScan doubles as the "upgrade running" flag. Clicking while it is set clears it, and
+        /// mIsUpgrading is set while the worker runs. Clicking while it is set clears it, and
         /// the worker returns at its next check between steps.
         /// </summary>
         private void mBtnStart_Click(object sender, EventArgs e)
         {
             lock (mLockObject)
             {
-                if (!mStopScan)
+                if (!mIsUpgrading)
                 {
                     if (!mIsOpenFile)
                     {
@@ -570,14 +570,14 @@ namespace 第三代915发卡器V2.FormUI
                     Thread thread = new Thread(StartICPThread);
                     thread.Start();
                     mProgressBar.Visible = true;
-                    mStopScan = true;
+                    mIsUpgrading = true;
                     mBtnStart.Text = MulitLanguages.BUTTON_STOP + " ...";
                     mBtnStart.ForeColor = System.Drawing.Color.Red;
                     mBtnOpenFile.Enabled = false;
                 }
                 else
                 {
-                    mStopScan = false;
+                    mIsUpgrading = false;
                     mBtnStart.Text = MulitLanguages.BUTTON_START;
                     mBtnStart.ForeColor = System.Drawing.Color.Black;
                     mProgressBar.Visible = false;
@@ -622,7 +622,7 @@ namespace 第三代915发卡器V2.FormUI
                 }
                 lock (mLockObject)
                 {
-                    if (!mStopScan)
+                    if (!mIsUpgrading)
                     {
                         return;
                     }
@@ -646,7 +646,7 @@ namespace 第三代915发卡器V2.FormUI
                 {
                     lock (mLockObject)
                     {
-                        if (!mStopScan)
+                        if (!mIsUpgrading)
                         {
                             return;
                         }
@@ -664,7 +664,7 @@ namespace 第三代915发卡器V2.FormUI
                     {
                         lock (mLockObject)
                         {
-                            if (!mStopScan)
+                            if (!mIsUpgrading)
                             {
                                 return;
                             }
@@ -713,7 +713,7 @@ namespace 第三代915发卡器V2.FormUI
                             UpdateProgressBar(start);
                             lock (mLockObject)
                             {
-                                if (!mStopScan)
+                                if (!mIsUpgrading)
                                 {
                                     return;
                                 }
@@ -738,7 +738,7 @@ namespace 第三代915发卡器V2.FormUI
                         {
                             lock (mLockObject)
                             {
-                                if (!mStopScan)
+                                if (!mIsUpgrading)
                                 {
                                     return;
                                 }
@@ -791,7 +791,7 @@ namespace 第三代915发卡器V2.FormUI
             {
                 lock (mLockObject)
                 {
-                    mStopScan = false;
+                    mIsUpgrading = false;
                     mBtnOpenFile.Enabled = true;
                     mBtnStart.Text = MulitLanguages.BUTTON_START;
                     mBtnStart.ForeColor = System.Drawing.Color.Black;
@@ -851,7 +851,7 @@ namespace 第三代915发卡器V2.FormUI
             lock (mLockObject)
             {
                 mIsClosing = true;
-                mStopScan = false;
+                mIsUpgrading = false;
             }
         }
     }
