@@ -604,7 +604,7 @@ namespace 第三代915发卡器V2.FormUI
         private void UpgradeFirmware()
         {
             // Up to 3000 connection attempts 200 ms apart, about 10 minutes, unless stopped.
-            int start = 0, retryTimes = 3000, total = 0, ret;
+            int progress = 0, retryTimes = 3000, total = 0, ret;
             byte[] versionInfo = new byte[255];
             byte[] data = new byte[255];
             byte length = 0, prot = 0;
@@ -633,8 +633,8 @@ namespace 第三代915发卡器V2.FormUI
             if (retryTimes > 0)
             {
                 Thread.Sleep(200);
-                start = 1;
-                UpdateProgressBar(start);
+                progress = 1;
+                UpdateProgressBar(progress);
                 //get version
                 ret = ProtocoHelper.HostGetBootloaderVersion(0x00, ref versionInfo[0], ref length, 255);
                 if (ret != 0)
@@ -652,8 +652,8 @@ namespace 第三代915发卡器V2.FormUI
                         }
                     }
                     versionInfo[1] = 0;
-                    start = 3;
-                    UpdateProgressBar(start);
+                    progress = 3;
+                    UpdateProgressBar(progress);
                     ret = ProtocoHelper.HostEarseFlashApp(0x00);
                     if (ret != 0)
                     {
@@ -669,8 +669,8 @@ namespace 第三代915发卡器V2.FormUI
                                 return;
                             }
                         }
-                        start = 5;
-                        UpdateProgressBar(start);
+                        progress = 5;
+                        UpdateProgressBar(progress);
                         Thread.Sleep(100);
                         // Data is sent in 48-byte chunks to device address 0x3800 plus the running
                         // offset.
@@ -709,8 +709,8 @@ namespace 第三代915发卡器V2.FormUI
                             total += lenTemp;
                             // Transfer fills 5% to 95% of the bar. After 480 of 960 bytes, 5 +
                             // 480*90/960 = 50.
-                            start = (int)(5 + (long)total * 90 / mHexorBinFileInformation.uCodeFileSize);
-                            UpdateProgressBar(start);
+                            progress = (int)(5 + (long)total * 90 / mHexorBinFileInformation.uCodeFileSize);
+                            UpdateProgressBar(progress);
                             lock (mLockObject)
                             {
                                 if (!mIsUpgrading)
@@ -743,8 +743,8 @@ namespace 第三代915发卡器V2.FormUI
                                     return;
                                 }
                             }
-                            start = 97;
-                            UpdateProgressBar(start);
+                            progress = 97;
+                            UpdateProgressBar(progress);
                             Thread.Sleep(100);
                             //发送跳转命令
                             ret = ProtocoHelper.HostBootJumpApp(0x00);
@@ -755,8 +755,8 @@ namespace 第三代915发卡器V2.FormUI
                             }
                             else
                             {
-                                start = 100;
-                                UpdateProgressBar(start);
+                                progress = 100;
+                                UpdateProgressBar(progress);
                                 WriteLogcat(MulitLanguages.MESSAGE_UPGRADE_COMPLETE, 1);
                                 ProtocoHelper.HostUsbExitCommunication();
                             }
