@@ -107,17 +107,17 @@ namespace 第三代915发卡器V2.FormUI
         private void ShowBinFileMsg(HexorBinFileInformationBean hexorBinFileInformation)
         {
             UInt32 rowcount = 0, addrOffset = 0, i = 0;
-            byte[] _ssset = new byte[2];
-            string strLogcat = "";
+            byte[] asciiBytes = new byte[2];
+            string strDump = "";
             string tempStr = "";
             string tempAddrstr = "";
-            string tempAsiicStr = "";
-            string tempStr3 = "";
+            string tempAsciiStr = "";
+            string tempAsciiColumn = "";
             //地址,转换
             addrOffset = hexorBinFileInformation.uCodeFileStartAddr;
             tempAddrstr = String.Format("{0:X000}", addrOffset).PadLeft(8, '0') + " :   ";
 
-            tempStr3 = " ;   ";
+            tempAsciiColumn = " ;   ";
             // For a 20-byte image starting at 0, this gives row "00000000" with 16 bytes, then row
             // "00000010" with 4 bytes padded by 12 blanks so its character column lines up.
             for (i = 0; i < hexorBinFileInformation.uCodeFileSize; i++)
@@ -126,44 +126,44 @@ namespace 第三代915发卡器V2.FormUI
                 //16进制转ascii
                 if ((hexorBinFileInformation.cFileBuffer[i] >= 0x7f) || (hexorBinFileInformation.cFileBuffer[i] <= 0x1f))
                 {
-                    tempAsiicStr = ".";
+                    tempAsciiStr = ".";
                 }
                 else
                 {
-                    _ssset[0] = hexorBinFileInformation.cFileBuffer[i];
-                    _ssset[1] = 0;
-                    tempAsiicStr = UnicodeEncoding.ASCII.GetString(_ssset, 0, 1);
+                    asciiBytes[0] = hexorBinFileInformation.cFileBuffer[i];
+                    asciiBytes[1] = 0;
+                    tempAsciiStr = UnicodeEncoding.ASCII.GetString(asciiBytes, 0, 1);
                 }
                 tempAddrstr += tempStr;
-                tempStr3 += tempAsiicStr;
+                tempAsciiColumn += tempAsciiStr;
 
                 if (((i + 1) % 16 == 0) || (i == (hexorBinFileInformation.uCodeFileSize - 1)))
                 {
                     if (((i + 1) % 16) == 0)
                     {
-                        strLogcat += tempAddrstr + tempStr3 + "\r\n";
+                        strDump += tempAddrstr + tempAsciiColumn + "\r\n";
                         rowcount++;
                     }
                     else
                     {
                         // Each missing byte takes 3 characters, matching the "XX " width of one
                         // printed byte.
-                        strLogcat += tempAddrstr + CreateBlank(16 - (int)(hexorBinFileInformation.uCodeFileSize % 16)) + tempStr3 + "\r\n";
+                        strDump += tempAddrstr + CreateBlank(16 - (int)(hexorBinFileInformation.uCodeFileSize % 16)) + tempAsciiColumn + "\r\n";
                         rowcount++;
                     }
 
                     tempAddrstr = "";
-                    tempStr3 = "";
+                    tempAsciiColumn = "";
                     // The next row's address is the start address plus the count of bytes already
                     // printed.
                     tempAddrstr = String.Format("{0:X000}", (addrOffset + i + 1)).PadLeft(8, '0') + " :   ";
 
-                    tempStr3 = " ;   ";
+                    tempAsciiColumn = " ;   ";
                 }
                 // Called once per byte and usually with an empty string. Each call marshals to the
                 // UI thread when running on the loader thread.
-                AppendTestBin(strLogcat);
-                strLogcat = "";
+                AppendTextBin(strDump);
+                strDump = "";
             }
         }
 
@@ -178,11 +178,11 @@ namespace 第三代915发卡器V2.FormUI
         }
 
         private delegate void DelegateAppendTextBin(string appendString);
-        private void AppendTestBin(string appendString)
+        private void AppendTextBin(string appendString)
         {
             if (InvokeRequired)
             {
-                DelegateAppendTextBin appendTextBin = new DelegateAppendTextBin(AppendTestBin);
+                DelegateAppendTextBin appendTextBin = new DelegateAppendTextBin(AppendTextBin);
                 Invoke(appendTextBin, appendString);
             }
             else
