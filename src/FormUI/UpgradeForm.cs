@@ -474,24 +474,24 @@ namespace 第三代915发卡器V2.FormUI
         /// </summary>
         UInt32 HexStringtoDec(Char[] charData, int start, int len)
         {
-            UInt32 crlbuf = 0;
-            String matchStr = "";
+            UInt32 value = 0;
+            String hexString = "";
             int i;
             for (i = 0; i < len; i++)
             {
-                matchStr += charData[start + i];
+                hexString += charData[start + i];
             }
-            byte[] matchdst = Utils.HexStringToByteArray(matchStr);
-            crlbuf += (ushort)(matchdst[0]);
-            if (matchdst.Length > 1)
+            byte[] bytes = Utils.HexStringToByteArray(hexString);
+            value += (ushort)(bytes[0]);
+            if (bytes.Length > 1)
             {
-                for (int j = 1; j < matchdst.Length; j++)
+                for (int j = 1; j < bytes.Length; j++)
                 {
-                    crlbuf <<= 8;
-                    crlbuf += (ushort)(matchdst[j]);
+                    value <<= 8;
+                    value += (ushort)(bytes[j]);
                 }
             }
-            return crlbuf;
+            return value;
         }
 
         //computer check for bin file
@@ -722,13 +722,13 @@ namespace 第三代915发卡器V2.FormUI
                         // Each byte is XORed with 0x86 before summing. The resulting sum is what
                         // HostCheckBootloader is given to compare against the flashed range
                         // starting at 0x3800.
-                        byte[] mLoadBinBuffCheckSum = new byte[mHexorBinFileInformation.uCodeFileSize + 512];
+                        byte[] loadBinBuffCheckSum = new byte[mHexorBinFileInformation.uCodeFileSize + 512];
                         for (int i = 0; i < mHexorBinFileInformation.uCodeFileSize; i++)
                         {
-                            mLoadBinBuffCheckSum[i] = (byte)(mBinFileData[i] ^ 0x86);
+                            loadBinBuffCheckSum[i] = (byte)(mBinFileData[i] ^ 0x86);
                         }
-                        var checksumm = CheckSumData(mLoadBinBuffCheckSum, mHexorBinFileInformation.uCodeFileSize);
-                        ret = ProtocoHelper.HostCheckBootloader(0x00, 0x3800, mHexorBinFileInformation.uCodeFileSize, checksumm);
+                        var checkSum = CheckSumData(loadBinBuffCheckSum, mHexorBinFileInformation.uCodeFileSize);
+                        ret = ProtocoHelper.HostCheckBootloader(0x00, 0x3800, mHexorBinFileInformation.uCodeFileSize, checkSum);
                         if (ret != 0)
                         {
                             WriteLogcat(MulitLanguages.MESSAGE_UPGRADE_FAILED, 1);
