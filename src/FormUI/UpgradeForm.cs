@@ -152,8 +152,6 @@ namespace 第三代915发卡器V2.FormUI
                         rowcount++;
                     }
 
-                    tempAddrstr = "";
-                    tempAsciiColumn = "";
                     // The next row's address is the start address plus the count of bytes already
                     // printed.
                     tempAddrstr = String.Format("{0:X000}", (addrOffset + i + 1)).PadLeft(8, '0') + " :   ";
@@ -213,7 +211,7 @@ namespace 第三代915发卡器V2.FormUI
         /// </summary>
         private bool GetBinFileAtribute(String filePath)
         {
-            UInt32 readLength = 0, checksum = 0;
+            UInt32 readLength = 0;
             FileStream fileStream = null;
             mHexorBinFileInformation.uCodeFileCheckSum = 0;
             mHexorBinFileInformation.uCodeFileSize = 0;
@@ -262,8 +260,7 @@ namespace 第三代915发卡器V2.FormUI
                 fileStream.Close();
             }
             //校验
-            checksum = CheckSum(mBinFileData, 0, readLength);
-            mHexorBinFileInformation.uCodeFileCheckSum = checksum;
+            mHexorBinFileInformation.uCodeFileCheckSum = CheckSum(mBinFileData, 0, readLength);
             fileStream.Close();
             return true;
         }
@@ -301,7 +298,7 @@ namespace 第三代915发卡器V2.FormUI
                 line_length = HexStringtoDec(charData, 1, 2);
                 load_offset = HexStringtoDec(charData, 3, 4);
                 rec_type = HexStringtoDec(charData, 7, 2);
-                switch ((UInt32)rec_type)
+                switch (rec_type)
                 {
                     case 0:
                         if (addrFlag == 2)
@@ -393,7 +390,7 @@ namespace 第三代915发卡器V2.FormUI
                 line_length = HexStringtoDec(charData, 1, 2);
                 load_offset = HexStringtoDec(charData, 3, 4);
                 rec_type = HexStringtoDec(charData, 7, 2);
-                switch ((UInt32)rec_type)
+                switch (rec_type)
                 {
                     case 0:
                         // Intel hex record checksum: sum the count byte, both address bytes, the
@@ -482,13 +479,13 @@ namespace 第三代915发卡器V2.FormUI
                 hexString += charData[start + i];
             }
             byte[] bytes = Utils.HexStringToByteArray(hexString);
-            value += (ushort)(bytes[0]);
+            value += bytes[0];
             if (bytes.Length > 1)
             {
                 for (int j = 1; j < bytes.Length; j++)
                 {
                     value <<= 8;
-                    value += (ushort)(bytes[j]);
+                    value += bytes[j];
                 }
             }
             return value;
@@ -499,7 +496,6 @@ namespace 第三代915发卡器V2.FormUI
         {
             UInt32 i = 0;
             UInt32 result = 0;
-            result = 0;
             for (i = 0; i < length; i++)
             {
                 result += inputStream[start + i];
@@ -516,7 +512,6 @@ namespace 第三代915发卡器V2.FormUI
             {
                 return 0;
             }
-            result = 0;
             for (i = 0; i < length; i++)
             {
                 result += inputStream[i];
@@ -611,7 +606,7 @@ namespace 第三代915发卡器V2.FormUI
             // Exit, handshake and a 1 s wait come before init so the device is back in a state
             // where a new session can be opened.
             ProtocoHelper.HostUsbExitCommunication();
-            ProtocoHelper.HandShakeConnect((byte)0x00, 0x02, ref prot);
+            ProtocoHelper.HandShakeConnect(0x00, 0x02, ref prot);
             Thread.Sleep(1000);
             while (retryTimes > 0)
             {
